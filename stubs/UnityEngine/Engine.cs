@@ -16,7 +16,6 @@ namespace UnityEngine
 		public static void Destroy(Object obj)
 		{
 			if (obj is GameObject g) Player.scene.Remove(g);
-			if (obj is Component c) c.gameObject.components.Remove(c);
 		}
 
 		public static void DontDestroyOnLoad(Object obj)
