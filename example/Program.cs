@@ -97,7 +97,7 @@ static class Program
 		{
 			CambiarLogoLocal logo = buttons.AddComponent<CambiarLogoLocal>();
 			logo.ImageOnPanel_1 = Logo("logo_local");
-			(logo.NewTextureLeft1, logo.NewTextureLeft2, logo.NewTextureLeft3, logo.NewTextureLeft4) = Logos("equipo");
+			(logo.NewTextureLeft1, logo.NewTextureLeft2, logo.NewTextureLeft3, logo.NewTextureLeft4) = Four<Texture>("equipo");
 		}
 		if (level == "cargando")
 		{
@@ -123,12 +123,12 @@ static class Program
 			CambiarScore score = buttons.AddComponent<CambiarScore>();
 			score.ImageOnPanel_1 = Logo("logo_marcador_local");
 			score.ImageOnPanel_2 = Logo("logo_marcador_visitante");
-			(score.NewTextureLeft1, score.NewTextureLeft2, score.NewTextureLeft3, score.NewTextureLeft4) = Logos("equipo");
-			(score.NewTextureRight1, score.NewTextureRight2, score.NewTextureRight3, score.NewTextureRight4) = Logos("equipo");
+			(score.NewTextureLeft1, score.NewTextureLeft2, score.NewTextureLeft3, score.NewTextureLeft4) = Four<Texture>("equipo");
+			(score.NewTextureRight1, score.NewTextureRight2, score.NewTextureRight3, score.NewTextureRight4) = Four<Texture>("equipo");
 			LocalCambiarMaterial local = Add<Renderer>("uniforme_local").gameObject.AddComponent<LocalCambiarMaterial>();
-			(local.materialA, local.materialB, local.materialC, local.materialD) = Kits();
+			(local.materialA, local.materialB, local.materialC, local.materialD) = Four<Material>("uniforme");
 			CambiarMaterial visiting = Add<Renderer>("uniforme_visitante").gameObject.AddComponent<CambiarMaterial>();
-			(visiting.materialA, visiting.materialB, visiting.materialC, visiting.materialD) = Kits();
+			(visiting.materialA, visiting.materialB, visiting.materialC, visiting.materialD) = Four<Material>("uniforme");
 			Rotar orbit = Add<Rotar>("camara");
 			orbit.transform.position = new Vector3(10, 5, 0);
 			orbit.ObjetoCentroDeRotacion = Add<Transform>("centro_campo");
@@ -158,14 +158,10 @@ static class Program
 		return image.gameObject;
 	}
 
-	static (Texture, Texture, Texture, Texture) Logos(string prefix)
+	// Four named assets, one for each team id: prefix1 to prefix4.
+	static (T, T, T, T) Four<T>(string prefix) where T : UnityEngine.Object, new()
 	{
-		return (Named<Texture>(prefix + "1"), Named<Texture>(prefix + "2"), Named<Texture>(prefix + "3"), Named<Texture>(prefix + "4"));
-	}
-
-	static (Material, Material, Material, Material) Kits()
-	{
-		return (Named<Material>("uniforme1"), Named<Material>("uniforme2"), Named<Material>("uniforme3"), Named<Material>("uniforme4"));
+		return (Named<T>(prefix + "1"), Named<T>(prefix + "2"), Named<T>(prefix + "3"), Named<T>(prefix + "4"));
 	}
 
 	// The first half of the match: the touch controls, a shot that makes the keeper dive, pause and a screenshot.
