@@ -55,8 +55,8 @@ public class BotonPantallazo : MonoBehaviour {
 		intentObject.Call<AndroidJavaObject> ("setType", "text/plain");
 		intentObject.Call<AndroidJavaObject> ("putExtra", intentClass.GetStatic<string>("EXTRA_TEXT"),"Mensaje");
 		intentObject.Call<AndroidJavaObject> ("putExtra", intentClass.GetStatic<string>("EXTRA_SUBJECT"),"Titulo");
-		// Only the last setType applies, so the intent goes out as image/jpeg.
-		intentObject.Call<AndroidJavaObject> ("setType", "image/jpeg");
+		// Only the last setType applies, so the intent goes out as image/png.
+		intentObject.Call<AndroidJavaObject> ("setType", "image/png");
 		
 		//Genera Actividad
 		AndroidJavaClass unity = new AndroidJavaClass("com.unity3d.player.UnityPlayer");

@@ -66,6 +66,7 @@ public class Botones : MonoBehaviour
 		PlayerPrefs.SetInt ("score1", 0);
 		PlayerPrefs.SetInt ("score2", 0);
 		PlayerPrefs.SetInt ("pausado", 0);
+		Time.timeScale=1f;
 		// The match counts as played here, at kickoff, before any result is known.
 		PlayerPrefs.SetInt ("partidos_jugados", PlayerPrefs.GetInt("partidos_jugados")+1);
 		//Cambio a la escena de inicio

@@ -44,8 +44,10 @@ public class GameTests
 		PlayerPrefs.SetInt("score1", 2);
 		PlayerPrefs.SetInt("score2", 1);
 		PlayerPrefs.SetInt("pausado", 1);
+		Time.timeScale = 0;
 		Buttons().Iniciar();
 		Assert.Equal(new[] { 1, 0, 0, 0, 5 }, new[] { "tiempo", "score1", "score2", "pausado", "partidos_jugados" }.Select(PlayerPrefs.GetInt));
+		Assert.Equal(1f, Time.timeScale);
 		Assert.Equal("cargando", Application.loadedLevelName);
 		Application.LoadLevel("mediotiempo");
 		Buttons().Continuar();
